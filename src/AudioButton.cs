@@ -1,0 +1,64 @@
+using UnityEngine;
+
+public class AudioButton : MonoBehaviour {
+
+	BGSOptions state;
+
+	public Renderer icon;
+
+	public Texture[] icons;
+
+	string[] bgMusics = {"bg1", "bg2", "bg3", "bg4"};
+
+	// Use this for initialization
+	void Start () {
+	
+		TouchController.AddTouchProcessor(typeof(ButtonTouchProcessor));
+
+		AudioManager.SetBGSVolume(0.2f);
+
+		// A negative value means nothing is stored yet. The field's default, enum value 0, is then
+		// applied and saved.
+		int s = Profile.GetInt("Current.Bgs", -1);
+
+		if(s < 0) SetState(state);
+
+		else
+			SetState((BGSOptions)s);
+	}
+
+	void SetState(BGSOptions newState)
+	{
+		state = newState;
+
+		switch(state)
+		{
+		case BGSOptions.Mute:
+			AudioManager.MuteBGS();
+			break;
+		default:
+			AudioManager.PlayBGS(bgMusics[(int)state]);
+			AudioManager.Unmute();
+			break;
+		}
+
+		Profile.SetInt("Current.Bgs", (int)state);
+	}
+
+	// Update is called once per frame
+	void Update () {
+
+		icon.material.mainTexture = icons[(int)state];
+
+	}
+
+	void OnTap()
+	{
+		int i = (int)++state;
+		BGSOptions c = state;
+		state = (BGSOptions)i;
+		// Steps to the next option and wraps to the first after the last. With N names, value N-1
+		// becomes 0.
+		SetState((BGSOptions)(((int)c) % System.Enum.GetNames(typeof(BGSOptions)).Length));
+	}
+}

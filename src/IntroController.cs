@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class IntroController : MonoBehaviour {
+    
+    float ttl;
+    float time = 5.5f;
+    
+	// Use this for initialization
+	void Start () {
+        ttl = Time.time + time;
+        
+        // A missing key reads as -1, so the intro sound plays unless Silence was stored.
+        if (Profile.GetInt("Current.Bgs", -1) != (int)BackgroundSounds.Silence) {
+            AudioManager.PlayBGS("intro", false);
+        }
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        if (Input.GetMouseButtonDown(0) || Time.time > ttl) {
+            Application.LoadLevel("MainMenu");
+        }
+	}
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class ProfileCreateCancelButton : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+		TouchController.AddTouchProcessor(typeof(ButtonTouchProcessor));
+	}
+	
+	void OnTap()
+	{
+		// Returns to the profile list if any profile exists, otherwise to the main menu.
+		if(Profile.IdsList.Length > 0)
+			Application.LoadLevel("SwitchProfile");
+		else
+			Application.LoadLevel("MainMenu");
+	}
+}
