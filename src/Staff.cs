@@ -235,7 +235,7 @@ public class Staff : MonoBehaviour {
 		}
 		selectedDesc = false;
 		// Random.Range(0, 2) < 1 picks descending half the time.
-		if(Options.Type == Types.DescMelodic || (Options.Type == Types.Random && Random.Range(0, 2) < 1)) {
+		if(Options.Type == Types.DescMelodic || (Options.Type == Types.AllMelodic && Random.Range(0, 2) < 1)) {
 			selectedDesc = true;
 		}
 		
@@ -448,8 +448,8 @@ public class Staff : MonoBehaviour {
 		note.renderer.enabled = true;
 		noteSecond.renderer.enabled = true;
 		
-		note.FindChild("Degree").renderer.enabled = true;
-		noteSecond.FindChild("Degree").renderer.enabled = true;
+		note.FindChild("Degree").renderer.enabled = Options.ShowDegrees;
+		noteSecond.FindChild("Degree").renderer.enabled = Options.ShowDegrees;
 	}
 	
 	public void InputMajorMinor(int scale, MajorMinorButton button) {
