@@ -19,7 +19,7 @@ public class GameController : MonoBehaviour {
         DisplayTime();
         
         // briefing
-        if(Options.Mode == GameModes.Competition) {
+        if(Options.Mode == GameModes.Carrer) {
             // The briefing text needs three lines: requirement, errors as "many/one" variants, and
             // time; fewer lines throw.
             string[] briefingStr = briefing.text.Split('\n');
@@ -81,7 +81,7 @@ public class GameController : MonoBehaviour {
         if(Time.time > 0) {
             Score.UpdateTimer(Time.deltaTime);
             
-            if(Options.Mode == GameModes.Competition) {
+            if(Options.Mode == GameModes.Carrer) {
                 CheckResult();
             }
             
@@ -93,8 +93,8 @@ public class GameController : MonoBehaviour {
         float displayedTime = 0;
         
         // get the correct time
-        if(Options.Mode == GameModes.Competition) {
-            // Competition counts down and is clamped at zero so it never shows negative time.
+        if(Options.Mode == GameModes.Carrer) {
+            // Career counts down and is clamped at zero so it never shows negative time.
             displayedTime = Mathf.Max(Options.Time - Score.Timer, 0);
         } else {
             displayedTime = Score.Timer;

@@ -9,8 +9,8 @@ public class IntroController : MonoBehaviour {
 	void Start () {
         ttl = Time.time + time;
         
-        // A missing key reads as -1, so the intro sound plays unless Silence was stored.
-        if (Profile.GetInt("Current.Bgs", -1) != (int)BackgroundSounds.Silence) {
+        // A missing key reads as -1, so the intro sound plays unless Mute was stored.
+        if (Profile.GetInt("Current.Bgs", -1) != (int)BGSOptions.Mute) {
             AudioManager.PlayBGS("intro", false);
         }
 	}
