@@ -22,4 +22,12 @@ public class SelfChecksTest {
 		Assert.Contains("OK: roman 12 is XII", log);
 		Assert.DoesNotContain("FAIL:", log);
 	}
+
+	[Fact]
+	public void OptionsTestLoadsDifficultyTwo() {
+		string log = RunComponent<OptionsTest>();
+		Assert.Contains("Min Hits: 15", log);
+		Assert.Contains("Min Hits: 10", log);
+		Assert.DoesNotContain("FAIL:", log);
+	}
 }
