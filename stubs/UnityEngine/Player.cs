@@ -87,16 +87,22 @@ namespace UnityEngine {
 			frame++;
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
-			bool down = false, up = false;
+			bool down = false, up = false, held = false;
 			if(release) {
 				up = true;
 				release = false;
 			} else if(click.HasValue) {
 				Input.mousePosition = click.Value;
-				down = release = true;
+				down = held = release = true;
 				click = null;
+			} else if(touches.Count > 0) {
+				// As on a phone, the first touch also drives the mouse.
+				Input.mousePosition = touches[0].position;
+				down = touches[0].phase == TouchPhase.Began;
+				up = touches[0].phase == TouchPhase.Ended;
+				held = !up && touches[0].phase != TouchPhase.Canceled;
 			}
-			Input.Set(down, up, release, new List<string>(keys), new List<Touch>(touches));
+			Input.Set(down, up, held, new List<string>(keys), new List<Touch>(touches));
 			keys.Clear();
 			touches.Clear();
 			string chars = typed;
