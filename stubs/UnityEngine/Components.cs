@@ -53,10 +53,6 @@ namespace UnityEngine {
 			played.Add(clip);
 		}
 
-		public void Stop() {
-			isPlaying = false;
-		}
-
 		public void PlayOneShot(AudioClip clip) {
 			played.Add(clip);
 		}
@@ -100,13 +96,13 @@ namespace UnityEngine {
 		}
 
 		public Vector3 WorldToScreenPoint(Vector3 position) {
-			Vector3 p = position - transform.position;
-			return new Vector3(p.x / UnitsPerPixel + Screen.width / 2f, p.y / UnitsPerPixel + Screen.height / 2f, p.z);
+			Vector3 camera = transform.position;
+			return new Vector3((position.x - camera.x) / UnitsPerPixel + Screen.width / 2f, (position.y - camera.y) / UnitsPerPixel + Screen.height / 2f, position.z - camera.z);
 		}
 
 		public Ray ScreenPointToRay(Vector3 position) {
-			Vector3 p = new Vector3((position.x - Screen.width / 2f) * UnitsPerPixel, (position.y - Screen.height / 2f) * UnitsPerPixel, 0);
-			return new Ray { origin = transform.position + p };
+			Vector3 camera = transform.position;
+			return new Ray { origin = new Vector3(camera.x + (position.x - Screen.width / 2f) * UnitsPerPixel, camera.y + (position.y - Screen.height / 2f) * UnitsPerPixel, camera.z) };
 		}
 	}
 

@@ -220,10 +220,6 @@ namespace UnityEngine {
 			return gameObject.GetComponentsInChildren<T>();
 		}
 
-		public void SendMessage(string methodName) {
-			gameObject.SendMessage(methodName);
-		}
-
 		public void BroadcastMessage(string methodName, SendMessageOptions options = SendMessageOptions.RequireReceiver) {
 			gameObject.BroadcastMessage(methodName, options);
 		}
@@ -238,8 +234,15 @@ namespace UnityEngine {
 		public Quaternion rotation;
 
 		public Vector3 position {
-			get { return parentTransform == null ? localPosition : parentTransform.position + localPosition; }
-			set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
+			get {
+				if(parentTransform == null) return localPosition;
+				Vector3 p = parentTransform.position;
+				return new Vector3(p.x + localPosition.x, p.y + localPosition.y, p.z + localPosition.z);
+			}
+			set {
+				Vector3 p = parentTransform == null ? Vector3.zero : parentTransform.position;
+				localPosition = new Vector3(value.x - p.x, value.y - p.y, value.z - p.z);
+			}
 		}
 
 		public Transform parent {

@@ -77,6 +77,7 @@ namespace UnityEngine {
 			typed = string.Empty;
 			touches.Clear();
 			Input.Set(false, false, false, new List<string>(), new List<Touch>());
+			Input.mousePosition = Vector3.zero;
 			GUI.focus = null;
 			Drawn.Clear();
 			QuitRequested = false;
@@ -298,7 +299,7 @@ namespace UnityEngine {
 	}
 
 	public static class Screen {
-		public static int width { get; set; } = 960;
-		public static int height { get; set; } = 640;
+		public static int width { get; internal set; } = 960;
+		public static int height { get; internal set; } = 640;
 	}
 }

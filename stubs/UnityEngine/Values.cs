@@ -54,14 +54,6 @@ namespace UnityEngine {
 		public static Vector3 zero {
 			get { return new Vector3(0, 0, 0); }
 		}
-
-		public static Vector3 operator +(Vector3 a, Vector3 b) {
-			return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
-		}
-
-		public static Vector3 operator -(Vector3 a, Vector3 b) {
-			return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
-		}
 	}
 
 	public struct Quaternion {
@@ -101,7 +93,7 @@ namespace UnityEngine {
 	public struct Bounds {
 		Vector3 center, size;
 
-		public Bounds(Vector3 center, Vector3 size) {
+		internal Bounds(Vector3 center, Vector3 size) {
 			this.center = center;
 			this.size = size;
 		}
@@ -118,7 +110,7 @@ namespace UnityEngine {
 	public struct Color {
 		public float r, g, b, a;
 
-		public Color(float r, float g, float b, float a) {
+		internal Color(float r, float g, float b, float a) {
 			this.r = r;
 			this.g = g;
 			this.b = b;
