@@ -3,11 +3,6 @@ using Xunit;
 
 /// <summary>Job 18: the background music and tap sounds, through AudioManager.</summary>
 public class AudioTest {
-	// AudioManager's sources: 0 the background, 1 the effects.
-	static AudioSource Source(int index) {
-		return ((AudioManager)UnityEngine.Object.FindObjectOfType(typeof(AudioManager))).GetComponentsInChildren<AudioSource>()[index];
-	}
-
 	[Fact]
 	public void AudioButtonStepsTheMusicAndStoresIt() {
 		Game.NewScreen("GameStaffComplete");
@@ -18,7 +13,7 @@ public class AudioTest {
 		AudioClip tapSound = new AudioClip();
 		button.gameObject.AddComponent<SoundFeedback>().tapSound = tapSound;
 		Player.Frame(0.1f);
-		AudioSource background = Source(0);
+		AudioSource background = Game.Sound(0);
 		string[] clips = { "bg1", "bg2", "bg3", "bg4", "bg4", "bg1" };
 		for(int i = 0; i < clips.Length; i++) {
 			if(i > 0) Game.Tap(button);
@@ -27,7 +22,7 @@ public class AudioTest {
 			Assert.Equal(i % 5, Profile.GetInt("Current.Bgs"));
 			Assert.Same(button.icons[i % 5], button.icon.material.mainTexture);
 		}
-		Assert.Equal(new[] { tapSound, tapSound, tapSound, tapSound, tapSound }, Source(1).played);
+		Assert.Equal(new[] { tapSound, tapSound, tapSound, tapSound, tapSound }, Game.Sound(1).played);
 	}
 
 	[Fact]
@@ -37,7 +32,7 @@ public class AudioTest {
 		music.clipName = "bg2";
 		music.loop = false;
 		Player.Frame(0.1f);
-		AudioSource background = Source(0);
+		AudioSource background = Game.Sound(0);
 		Assert.Equal("bg2", background.clip.name);
 		Assert.True(background.isPlaying);
 		Assert.False(background.loop);

@@ -38,6 +38,17 @@ static class Game {
 		Player.Frame(0.1f);
 	}
 
+	/// <summary>Clicks the centre of a rect the GUI drew (y down) and runs the frame of the press.</summary>
+	public static void Click(Rect drawn) {
+		Player.Click(new Vector2(drawn.x + drawn.width / 2, Screen.height - (drawn.y + drawn.height / 2)));
+		Player.Frame(0.1f);
+	}
+
+	/// <summary>AudioManager's sources: 0 the background sound, 1 the effects.</summary>
+	public static AudioSource Sound(int index) {
+		return ((AudioManager)UnityEngine.Object.FindObjectOfType(typeof(AudioManager))).GetComponentsInChildren<AudioSource>()[index];
+	}
+
 	/// <summary>Runs frames of 0.1 s for the given seconds.</summary>
 	public static void Run(float seconds) {
 		for(float t = 0; t < seconds; t += 0.1f) Player.Frame(0.1f);

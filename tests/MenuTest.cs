@@ -16,8 +16,7 @@ public class MenuTest {
 		Player.Frame(0.1f);
 		Player.Frame(5.4f);
 		Assert.Equal("Intro", Application.loadedLevelName);
-		AudioManager audio = (AudioManager)UnityEngine.Object.FindObjectOfType(typeof(AudioManager));
-		Assert.Equal("intro", audio.GetComponentsInChildren<AudioSource>()[0].played[0].name);
+		Assert.Equal("intro", Game.Sound(0).played[0].name);
 		Player.Frame(0.2f);
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 

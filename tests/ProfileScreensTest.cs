@@ -41,11 +41,6 @@ public class ProfileScreensTest {
 		return ok;
 	}
 
-	static void Click(Rect r) {
-		Player.Click(new Vector2(r.x + r.width / 2, Screen.height - (r.y + r.height / 2)));
-		Player.Frame(0.1f);
-	}
-
 	[Fact]
 	public void TypedNameMakesANewProfile() {
 		ScreenWithProfiles("CreateProfile", "Ana");
@@ -89,14 +84,13 @@ public class ProfileScreensTest {
 		var names = SwitchProfileScreen(click);
 		Assert.Equal(new[] { "Caio", "Bia", "Ana" }, names.ConvertAll(d => d.what));
 		Assert.True(names[0].rect.y < names[1].rect.y && names[1].rect.y < names[2].rect.y);
-		Click(names[1].rect);
+		Game.Click(names[1].rect);
 		Assert.Equal("SelectExerciseMode", Application.loadedLevelName);
 		Assert.Equal("Bia", Profile.GetString("Name"));
-		AudioManager audio = (AudioManager)UnityEngine.Object.FindObjectOfType(typeof(AudioManager));
-		Assert.Equal(new[] { click }, audio.GetComponentsInChildren<AudioSource>()[1].played);
+		Assert.Equal(new[] { click }, Game.Sound(1).played);
 
 		SwitchProfileScreen(click);
-		Click(Player.Drawn.FindAll(d => d.what == "X")[2].rect);
+		Game.Click(Player.Drawn.FindAll(d => d.what == "X")[2].rect);
 		Assert.Equal("DeleteProfileConfirm", Application.loadedLevelName);
 		Assert.Equal("Ana", Profile.GetString("Name"));
 	}

@@ -7,11 +7,6 @@ public class ResultsTest {
 		return new GameObject("Field").AddComponent<TextMesh>();
 	}
 
-	static string Background() {
-		AudioManager manager = (AudioManager)Object.FindObjectOfType(typeof(AudioManager));
-		return manager.GetComponentsInChildren<AudioSource>()[0].clip.name;
-	}
-
 	// The Victory screen after a career game of that level.
 	static VictoryController Victory(int level) {
 		Application.LoadLevel("Victory");
@@ -34,7 +29,7 @@ public class ResultsTest {
 		Score.AddMiss();
 		Score.UpdateTimer(75.5f);
 		VictoryController victory = Victory(3);
-		Assert.Equal("victory", Background());
+		Assert.Equal("victory", Game.Sound(0).clip.name);
 		Assert.Equal("2", victory.hitsField.text);
 		Assert.Equal("1", victory.missesField.text);
 		Assert.Equal(3, Profile.GetInt("LastLevelMinors"));
@@ -49,7 +44,7 @@ public class ResultsTest {
 		defeat.hitsField = Field();
 		defeat.missesField = Field();
 		Player.Frame(0.1f);
-		Assert.Equal("defeat", Background());
+		Assert.Equal("defeat", Game.Sound(0).clip.name);
 		Assert.Equal("2", defeat.hitsField.text);
 		Assert.Equal("1", defeat.missesField.text);
 
@@ -60,7 +55,7 @@ public class ResultsTest {
 		report.missesField = Field();
 		report.timeField = Field();
 		Player.Frame(0.1f);
-		Assert.Equal("intro", Background());
+		Assert.Equal("intro", Game.Sound(0).clip.name);
 		Assert.Equal("2", report.hitsField.text);
 		Assert.Equal("1", report.missesField.text);
 		Assert.Equal("01:15", report.timeField.text);

@@ -52,13 +52,10 @@ public class TheoryTest {
 		// The sound picture, then the plain picture: only the first plays, and the page does not
 		// scroll on a desktop platform.
 		foreach(int picture in new[] { 9, 6 }) {
-			Rect r = Player.Drawn[picture].rect;
-			Player.Click(new Vector2(r.x + r.width / 2, Screen.height - (r.y + r.height / 2)));
-			Player.Frame(0.1f);
+			Game.Click(Player.Drawn[picture].rect);
 			Player.Frame(0.1f);
 		}
-		AudioManager manager = (AudioManager)UnityEngine.Object.FindObjectOfType(typeof(AudioManager));
-		Assert.Equal(new[] { "escala_maior_som" }, manager.GetComponentsInChildren<AudioSource>()[1].played.ConvertAll(clip => clip.name));
+		Assert.Equal(new[] { "escala_maior_som" }, Game.Sound(1).played.ConvertAll(clip => clip.name));
 		Assert.Equal(256, Top());
 	}
 
