@@ -51,6 +51,7 @@ public class Staff : MonoBehaviour {
 	private float degreeY;
 	
 	private bool isPlayingNotes;
+	private bool isShowingAnswer;
 	private int playingNoteIndex;
 	
 	private Transform currentNote;
@@ -191,6 +192,7 @@ public class Staff : MonoBehaviour {
 	}
 	
 	public void Shuffle() {
+		isShowingAnswer = false;
 		currentNote = note;
 		NoteOff();
 		
@@ -354,7 +356,6 @@ public class Staff : MonoBehaviour {
 	void PlaySounds() {
 		// A tap during playback is ignored rather than restarting it.
 		if(isPlayingNotes) return;
-		// StopAllCoroutines here also cancels a pending delayed shuffle.
 		StopSounds();
 		StartCoroutine("PlaySoundsCoroutine");
 	}
@@ -456,6 +457,7 @@ public class Staff : MonoBehaviour {
 		// Playback stops before the shuffle coroutine starts, since the reverse order would cancel
 		// the shuffle.
 		StopSounds();
+		isShowingAnswer = true;
 		if(selectedScale == scale) {
 			button.PunchColor(Color.green);
 			// A hit is scored at once, while a miss is scored only after the error delay.
@@ -471,9 +473,11 @@ public class Staff : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// A tap replays the scale.
+	/// A tap replays the scale, but not while an answer shows: replaying would stop the pending
+	/// delayed shuffle.
 	/// </summary>
 	void OnTap() {
+		if(isShowingAnswer) return;
 		PlaySounds();
 	}
 }

@@ -86,6 +86,23 @@ public class GameScreenTest {
 	}
 
 	[Fact]
+	public void TapOnTheStaffWhileAnAnswerShowsDoesNotStopTheRound() {
+		GameController game = Open(GameModes.Practice);
+		Staff staff = game.staff.GetComponent<Staff>();
+		MajorMinorButton[] answers = staff.GetComponentsInChildren<MajorMinorButton>();
+		int[] selected = Begin(game);
+		Game.Tap(answers[1 - selected[0]]);
+		Game.Tap(staff);
+		string log = Game.Log(() => Game.Run(2));
+		Assert.Equal(1, Score.Misses);
+		Assert.Contains("Selected: ", log);
+		selected = Selected(log);
+		Assert.Contains(Shown(staff), Expected(staff, selected));
+		Game.Tap(answers[selected[0]]);
+		Assert.Equal(1, Score.Hits);
+	}
+
+	[Fact]
 	public void ClockCountsUpInPracticeAndDownInCareerUntilTheResult() {
 		GameController game = Open(GameModes.Practice);
 		Begin(game);
