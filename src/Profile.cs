@@ -528,9 +528,8 @@ public class Profile {
         if(instance.current == instance.last) {
             instance.last = -1;
             instance.current = -1;
+            PlayerPrefs.SetInt(CURRENT_PROFILE_KEY, -1);
         } else {
-            // Revert sets only the in-memory id; the stored current profile still holds the
-            // deleted id.
             Revert();
         }
     }
@@ -569,6 +568,7 @@ public class Profile {
     /// Return to last profile
     /// </summary>
     public static void Revert() {
+        PlayerPrefs.SetInt(CURRENT_PROFILE_KEY, instance.last);
         instance.current = instance.last;
     }
 }

@@ -32,13 +32,16 @@ public class ProfileRulesTest {
 		Profile.Delete();
 		Assert.Equal(new[] { 1, 0 }, Profile.IdsList);
 		Assert.Equal(1, Profile.Id);
+		Assert.Equal(Profile.Id, PlayerPrefs.GetInt("Profile.Current"));
 		Profile.Create();
 		Assert.Equal(2, Profile.Id);
 		Assert.Equal(0, Profile.GetInt("Score"));
 		Profile.Revert();
 		Assert.Equal(1, Profile.Id);
+		Assert.Equal(Profile.Id, PlayerPrefs.GetInt("Profile.Current"));
 		Profile.Delete();
 		Assert.Equal(-1, Profile.Id);
+		Assert.Equal(Profile.Id, PlayerPrefs.GetInt("Profile.Current"));
 		Profile.Delete();
 		Assert.Equal(new[] { 2, 0 }, Profile.IdsList);
 		Profile.Create();
