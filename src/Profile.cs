@@ -508,14 +508,15 @@ public class Profile {
         // remove id from the ids array
         int[] ids = PlayerPrefsX.GetIntArray(PROFILE_IDS_KEY);
         
-        // Assumes the current id is in the list; the array is one shorter than the stored list.
-        int[] newIds = new int[ids.Length - 1];
+        // A current id missing from the list, as an older build saved it, leaves the list as it was.
+        int[] newIds = new int[ids.Length];
         int index = 0;
         foreach(int i in ids) {
             if(i != instance.current) {
                 newIds[index++] = i;
             }
         }
+        System.Array.Resize(ref newIds, index);
         
         // When the last profile goes, the list key is removed so reads return an empty array.
         if(newIds.Length == 0) {

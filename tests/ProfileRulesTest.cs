@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -52,6 +53,13 @@ public class ProfileRulesTest {
 		Assert.False(PlayerPrefs.HasKey("Other"));
 		Profile.Create();
 		Assert.Equal(new[] { 0 }, Profile.IdsList);
+
+		// A restart on a stored current id that the list no longer holds, as an older build left it.
+		PlayerPrefs.SetInt("Profile.Current", 5);
+		typeof(Profile).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		Profile.Delete();
+		Assert.Equal(new[] { 0 }, Profile.IdsList);
+		Assert.Equal(-1, Profile.Id);
 	}
 
 	[Fact]
