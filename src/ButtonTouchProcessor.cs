@@ -48,13 +48,13 @@ public class ButtonTouchProcessor : TouchProcessor
                 }
                 break;
 			case TouchPhase.Ended:
+			case TouchPhase.Canceled:
 				if(touches.ContainsKey(fingerId))
 				{
 					touches[fingerId].SendMessage("OnTouchExit",SendMessageOptions.DontRequireReceiver);
 					touches.Remove(fingerId);
 				}
 				break;
-			case TouchPhase.Canceled:
 			default:
 				break;
 		}

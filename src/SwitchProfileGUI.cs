@@ -48,10 +48,10 @@ public class SwitchProfileGUI : MonoBehaviour
 		
 		
 		Rect box = listRect;
-		// The background box is padded by 10 units on the left, top and bottom, but its width is
-		// not widened.
+		// The background box is padded by 10 units on every side.
 		box.x-=10;
 		box.y-=10;
+		box.width+=20;
 		box.height+=20;
 		GUI.Box(box,string.Empty);
 		Rect viewRect = listRect;

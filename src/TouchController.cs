@@ -47,7 +47,7 @@ public class TouchController : MonoBehaviour
  
                 if (_instance == null)
                 {
-                    GameObject gameObject = Instantiate(new GameObject()) as GameObject;
+                    GameObject gameObject = new GameObject();
                     gameObject.name = defaultName;
                     _instance = gameObject.AddComponent<TouchController>();
                 }
