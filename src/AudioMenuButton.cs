@@ -39,7 +39,7 @@ public class AudioMenuButton : MonoBehaviour {
 			break;
 		default:
 			// Only one menu clip exists, so every non-mute option plays it.
-			AudioManager.PlayBGS(bgMusics[(int)0], false, true);
+			AudioManager.PlayBGS(bgMusics[0], false, true);
 			AudioManager.Unmute();
 			break;
 		}

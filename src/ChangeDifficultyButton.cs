@@ -14,7 +14,7 @@ public class ChangeDifficultyButton : MonoBehaviour {
 	void OnTap()
 	{
 		// Must sit under an ExerciseModeButton, because the mode is read from the parent.
-		InputModes mode = ((ExerciseModeButton)transform.parent.GetComponent<ExerciseModeButton>()).mode;
+		InputModes mode = transform.parent.GetComponent<ExerciseModeButton>().mode;
 		Options.InputMode = mode;
 
 		Application.LoadLevel("SelectDifficulty");

@@ -4,8 +4,6 @@ public class PracticeBackButton : MonoBehaviour {
 
 	// Set in Inspector
 	public bool comp;
-
-	static System.Collections.Generic.Dictionary<string, int> g;
 	
 	// Use this for initialization
 	void Start () {

@@ -10,7 +10,7 @@ public class ProgressIndicator : MonoBehaviour {
         // Maps progress to an offset that shrinks from 0.5 toward 0; e.g. with 6 levels and
         // LastLevel 3 the x offset is |0.5 - 0.25| = 0.25.
         renderer.material.mainTextureOffset = new Vector2(
-            Mathf.Abs(0.5f - ((float)Profile.GetInt("LastLevel" + mode) / (float)levelsCount * 0.5f)),
+            Mathf.Abs(0.5f - ((float)Profile.GetInt("LastLevel" + mode) / levelsCount * 0.5f)),
             0
         );
     }

@@ -251,7 +251,7 @@ public class Staff : MonoBehaviour {
 			
 			// Shifts the first note right past the key signature by 0.017 per pair of indices.
 			// Index 5 gives 5/2 + 1 = 3 steps, which is 0.051.
-			intervalTweak += (.017f) * (Mathf.FloorToInt(armatureIndex / 2) + 1);
+			intervalTweak += .017f * (Mathf.FloorToInt(armatureIndex / 2) + 1);
 		} else {
 			armature.gameObject.SetActiveRecursively(false);
 		}

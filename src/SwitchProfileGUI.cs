@@ -22,7 +22,7 @@ public class SwitchProfileGUI : MonoBehaviour
 	private int[] ids;
 	private string[] names;
 	
-	private Vector2 listScroll = Vector3.zero;
+	private Vector2 listScroll = Vector2.zero;
 	
 	void Start()
 	{
