@@ -59,17 +59,17 @@ public class AboutGUI : MonoBehaviour
 			GUILayout.BeginVertical();
 			foreach(string label in content){
 				GUIStyle style = skin.label;
-				string[] name = label.Split(':');
+				string[] parts = label.Split(':');
 				string toWrite=label;
-				if(name.Length>1){
-					switch(name[0]){
+				if(parts.Length>1){
+					switch(parts[0]){
 						case "1":
 							style = skin.GetStyle("title1");
-							toWrite = name[1];
+							toWrite = parts[1];
 							break;
 						case "2":
 							style = skin.GetStyle("title2");
-							toWrite = name[1];
+							toWrite = parts[1];
 							break;
 					}
 				}

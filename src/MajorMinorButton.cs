@@ -33,12 +33,12 @@ public class MajorMinorButton : MonoBehaviour {
 	void Update () {
 		if(punching)
 		{
-			float aux1 = punchEndTime - punchTime;
+			float punchStartTime = punchEndTime - punchTime;
 			// With punchTime at 1, this is the seconds since the punch began, e.g. 0.5 halfway
 			// through the fade.
-			float timeAux = Time.time - (aux1) / punchTime;
+			float punchProgress = Time.time - punchStartTime / punchTime;
 			
-			renderer.material.color = Color.Lerp(punchColor, normalColor, timeAux);
+			renderer.material.color = Color.Lerp(punchColor, normalColor, punchProgress);
 
 			if(Time.time > punchEndTime)
 			{

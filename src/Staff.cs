@@ -403,9 +403,9 @@ public class Staff : MonoBehaviour {
 		Transform[] lines = new Transform[3];
 		int i = 0;
 		for(int t = 0 ; t < note.childCount ; t++) {
-			Transform tt = note.GetChild(t);
-			if(tt.gameObject.name == "AuxiliarLine") {
-				lines[i++] = tt;
+			Transform child = note.GetChild(t);
+			if(child.gameObject.name == "AuxiliarLine") {
+				lines[i++] = child;
 			}
 		}
 		

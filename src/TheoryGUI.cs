@@ -94,38 +94,38 @@ public class TheoryGUI : MonoBehaviour {
 			foreach(string label in content){
 				GUIStyle style = skin.label;
 				// Lines use "kind:value"; "imagesound:image:clip" also needs a third part, or
-				// name[2] throws.
-				string[] name = label.Split(':');
+				// parts[2] throws.
+				string[] parts = label.Split(':');
 				string toWrite=label;
 				string extra=string.Empty;
-				if(name.Length>1){
-					switch(name[0]){
+				if(parts.Length>1){
+					switch(parts[0]){
 						case "1":
 							style = skin.GetStyle("title1");
-							toWrite = name[1];
+							toWrite = parts[1];
 							break;
 						case "2":
 							style = skin.GetStyle("title2");
-							toWrite = name[1];
+							toWrite = parts[1];
 							break;
 						case "image":							
-							toWrite = name[1];
+							toWrite = parts[1];
 							break;
 						case "imagesound":
-							toWrite = name[1];
-							extra=name[2];
+							toWrite = parts[1];
+							extra=parts[2];
 							break;
 					}
 				}
 				// Images and sounds load from Resources under Theory/ every GUI event.
-				if(name[0]=="imagesound")
+				if(parts[0]=="imagesound")
 				{
 					if(GUILayout.Button(Resources.Load(THEORY_FOLDER+toWrite) as Texture, skin.box))
 					{
 						AudioManager.PlaySFX(Resources.Load(THEORY_FOLDER+extra) as AudioClip);
 					}
 				}
-				else if(name[0]=="image")
+				else if(parts[0]=="image")
 				{
 					
 					GUILayout.Box(Resources.Load(THEORY_FOLDER+toWrite) as Texture);
