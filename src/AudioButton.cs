@@ -54,11 +54,9 @@ public class AudioButton : MonoBehaviour {
 
 	void OnTap()
 	{
-		int i = (int)++state;
-		BGSOptions c = state;
-		state = (BGSOptions)i;
+		state++;
 		// Steps to the next option and wraps to the first after the last. With N names, value N-1
 		// becomes 0.
-		SetState((BGSOptions)(((int)c) % System.Enum.GetNames(typeof(BGSOptions)).Length));
+		SetState((BGSOptions)((int)state % System.Enum.GetNames(typeof(BGSOptions)).Length));
 	}
 }

@@ -7,25 +7,21 @@ public class DifficultyIndicator : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-		int lv = Options.Difficulty;
+		int difficulty = Options.Difficulty;
 		if(current)
 		{
-			InputModes im = Options.InputMode;
-			lv = Profile.GetInt("Difficulty" + im, 0);
+			difficulty = Profile.GetInt("Difficulty" + Options.InputMode, 0);
 		}
 
 		// A parent overrides both earlier choices and must carry an ExerciseModeButton.
 		Transform t = transform.parent;
 		if(t != null)
 		{
-			InputModes im = t.GetComponent<ExerciseModeButton>().mode;
-			lv = Profile.GetInt("Difficulty" + im, 0);
+			difficulty = Profile.GetInt("Difficulty" + t.GetComponent<ExerciseModeButton>().mode, 0);
 		}
 
 		// Stored difficulty must be 0 to 3 to index the labels.
-		string s = Difficulties.Labels[lv];
-
-		GetComponent<TextMesh>().text = s;
+		GetComponent<TextMesh>().text = Difficulties.Labels[difficulty];
 	}
 	
 	// Update is called once per frame

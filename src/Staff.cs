@@ -433,10 +433,8 @@ public class Staff : MonoBehaviour {
 		
 		// auxiliarLinesSecond must be at least as long as auxiliarLines.
 		for(int i = 0 ; i < auxiliarLines.Length ; i++) {
-			Transform t = auxiliarLines[i];
-			t.gameObject.SetActiveRecursively(false);
-			t = auxiliarLinesSecond[i];
-			t.gameObject.SetActiveRecursively(false);
+			auxiliarLines[i].gameObject.SetActiveRecursively(false);
+			auxiliarLinesSecond[i].gameObject.SetActiveRecursively(false);
 		}
 		noteAccident.gameObject.SetActiveRecursively(false);
 		noteSecondAccident.gameObject.SetActiveRecursively(false);
