@@ -19,7 +19,7 @@ public class AudioButton : MonoBehaviour {
 
 		// A negative value means nothing is stored yet. The field's default, enum value 0, is then
 		// applied and saved.
-		int s = Profile.GetInt("Current.Bgs", -1);
+		int s = Profile.GetInt(ProfileStrings.CURRENT_BGS, -1);
 
 		if(s < 0) SetState(state);
 
@@ -42,7 +42,7 @@ public class AudioButton : MonoBehaviour {
 			break;
 		}
 
-		Profile.SetInt("Current.Bgs", (int)state);
+		Profile.SetInt(ProfileStrings.CURRENT_BGS, (int)state);
 	}
 
 	// Update is called once per frame

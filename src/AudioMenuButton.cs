@@ -21,7 +21,7 @@ public class AudioMenuButton : MonoBehaviour {
 		
 		// This is -1 when nothing is stored. It is still cast and applied, and any non-Mute value
 		// plays the menu clip.
-		selectedMusic = (BGSOptions)Profile.GetInt("Current.Bgs", -1);
+		selectedMusic = (BGSOptions)Profile.GetInt(ProfileStrings.CURRENT_BGS, -1);
 		SetState(selectedMusic);
 		// Remembers a music to restore on unmute. A stored Mute becomes BGS1, so unmuting never
 		// stays silent.
@@ -45,7 +45,7 @@ public class AudioMenuButton : MonoBehaviour {
 		}
 		
 		// Shares the key with AudioButton, so the mute choice carries between screens.
-		Profile.SetInt("Current.Bgs", (int)state);
+		Profile.SetInt(ProfileStrings.CURRENT_BGS, (int)state);
 	}
 	
 	// Update is called once per frame

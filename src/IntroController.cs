@@ -10,7 +10,7 @@ public class IntroController : MonoBehaviour {
         ttl = Time.time + time;
         
         // A missing key reads as -1, so the intro sound plays unless Mute was stored.
-        if (Profile.GetInt("Current.Bgs", -1) != (int)BGSOptions.Mute) {
+        if (Profile.GetInt(ProfileStrings.CURRENT_BGS, -1) != (int)BGSOptions.Mute) {
             AudioManager.PlayBGS("intro", false);
         }
 	}
