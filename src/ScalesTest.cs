@@ -14,9 +14,8 @@ public enum IntervalQuality {Perfect, Major, Minor, Diminished, Augmented}
 public enum InputModes {MajorMinor, Minors, GreekModes, Specials}
 public enum Types {AllMelodic, AscMelodic, DescMelodic}
 /// <summary>
-/// Ordinals of this enum are not necessarily the first argument of GetScaleInClef in Start, which
-/// passes values such as 16 that exceed the last member's ordinal of 19 only by position meaning,
-/// so keep this order stable if anything stores the ordinal.
+/// The ordinals are the scale numbers that NoteArrays, Staff and the answer buttons use, so keep
+/// this order stable.
 /// </summary>
 public enum Scales {
 	DiatonicMajor,
